@@ -1,0 +1,113 @@
+using UnityEngine;
+
+public class NormalBoss : MonoBehaviour
+{
+	PlayerScript pScript;
+	GameObject player;
+	GameObject egun;
+	GameObject bullet;
+	GameObject bossHealth;
+	public int health;
+	
+	//health boss sounds
+	private static GameObject soundeffects;
+	AudioClip detonation;
+	GameObject boss;
+	GameObject explosion;
+	normalLevel e1;
+	GameObject level;
+	bool direction, direction2;
+	float x2, y2, z2, bossX, bossY, bossZ, now, shootTime;
+	
+	void Start(){
+		player = GameObject.FindWithTag ("Player");
+		pScript = (PlayerScript) player.GetComponent("PlayerScript");
+		
+		direction = false;
+		direction2 = false;
+		now = Time.time;
+		shootTime = Time.time;
+		egun = GameObject.FindWithTag("egun");
+		bossHealth = GameObject.FindGameObjectWithTag("bosshealth");
+		health = 15;
+		
+		//sound stuffs
+		level = GameObject.FindWithTag("scene");
+		e1 = level.GetComponent("normalLevel") as normalLevel;
+		player = GameObject.FindWithTag("Player");
+		pScript = player.GetComponent("PlayerScript") as PlayerScript;
+		boss = GameObject.FindGameObjectWithTag("boss");
+		soundeffects = GameObject.FindWithTag("optionclick");
+		detonation = (AudioClip) Instantiate(Resources.Load("Audio/Sound Effects/healthreduce"));
+		bossX = boss.transform.position.x;
+		bossY = boss.transform.position.y;
+		bossZ = boss.transform.position.z;
+		boss.rigidbody.isKinematic = true;
+	}
+	
+
+	
+	// Update is called once per frame
+	void Update () {
+		
+		bossX = boss.transform.position.x;
+		bossY = boss.transform.position.y;
+		bossZ = boss.transform.position.z;
+		
+		if(pScript.battleMode){
+			bossHealth.guiText.text = "boss:" + health;
+		}
+		
+		// Exact equality: a health that skips past zero never ends the fight.
+		if(health == 0){
+			
+			soundeffects.audio.clip = detonation;
+			soundeffects.audio.Play();
+			explosion = (GameObject) Instantiate(Resources.Load("Particles/Resources/Ring Explosion"));
+			explosion.transform.position = new Vector3(bossX, bossY, bossZ);
+			// Destroy takes effect after this frame, so the movement and shooting below still run
+			// once more.
+			Destroy (this.gameObject);
+			// Starts the level's countdown back to the menu; the level reads this flag every
+			// frame.
+			e1.theEnd = true;
+			
+		}
+		if(pScript.battleMode && Time.timeScale != 0){
+			x2 = this.gameObject.transform.position.x;
+			y2 = this.gameObject.transform.position.y;
+			z2 = this.gameObject.transform.position.z;
+			// x swings between about ±3.3 at 0.08 per frame, faster than the z sway of 395 to 397
+			// at 0.04.
+			if(direction){
+				// The flip is tested before the step, so x overshoots the bound by one step.
+				if(x2 > 3.3f){direction = false;}
+				x2 += 0.08f;
+			}
+			else{
+				if(x2 < -3.3f){direction = true;}
+				x2 -= 0.08f;
+			}
+			if(direction2){
+				if(z2 >= 396 + 1f){direction2 = false;}
+				z2+= 0.04f;
+			}
+			else{
+				if(z2 <= 396 - 1f){direction2 = true;}
+				z2-= 0.04f;
+			}
+			
+			
+			this.gameObject.transform.position = new Vector3(x2, y2, z2);
+			now = Time.time;
+			// Fires at most once per frame, so frame rate caps the effective fire rate.
+			if((now - shootTime) > 0.05f){
+				//do shoot stuff
+				bullet = (GameObject) Instantiate(Resources.Load("Bullet/Bullet"));
+				bullet.transform.position = egun.transform.position;
+				bullet.rigidbody.velocity = new Vector3(0, 0, -5);
+				shootTime = Time.time;
+			}
+		}
+	}
+}
