@@ -100,21 +100,21 @@ public class easyLevel : MonoBehaviour {
 		}
 		for(int i = 105; i < 105 +(5*20); i++){
 				if( i == pos2[0, 0]){
-					// Skipping i leaves a hole across all five lanes. Every test uses row 0's
+					// Skipping i leaves a hole across all five lanes. Each test uses its own row's
 					// length, and it only matches if i lands exactly on a start.
 					i += (pos2[0, 1]);
 				}
 				if( i == pos2[1, 0]){
-					i += (pos2[0, 1]);
+					i += (pos2[1, 1]);
 				}
 				if( i == pos2[2, 0]){
-					i += (pos2[0, 1]);
+					i += (pos2[2, 1]);
 				}
 				if( i == pos2[3, 0]){
-					i += (pos2[0, 1]);
+					i += (pos2[3, 1]);
 				}
 				if( i == pos2[4, 0]){
-					i += (pos2[0, 1]);
+					i += (pos2[4, 1]);
 				}
 		Tile = (GameObject)Instantiate(Resources.Load("Prefabs/tile2"));
 		Tile.transform.position = new Vector3(-2, 0, i);
