@@ -145,7 +145,7 @@ public class JobTests
 		Play play = Level(3);
 		play.Do("wait 30");
 		Player.speedNumber = 9;
-		Put("Prefabs/box1", 0, 0, Player.z + 0.5f);
+		Put("Prefabs/box1", 0, 0, Player.z + 0.8f);
 		Assert.Contains("optionclick: play explosion", play.Do("wait 1"));
 		Assert.Null(Tagged("Player"));
 		Assert.Equal(1, Count("Destruction(Clone)"));

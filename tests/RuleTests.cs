@@ -12,7 +12,7 @@ public class RuleTests
 	{
 		Play play = Level(3);
 		play.Do("wait 30");
-		GameObject box = Put("Prefabs/box1", 0, 0, 0.5f);
+		GameObject box = Put("Prefabs/box1", 0, 0, 0.8f);
 		play.Do("hold w 30");
 		Assert.Equal(0, Player.speedNumber);
 		Object.Destroy(box);
@@ -32,7 +32,7 @@ public class RuleTests
 		Play play = Level(3);
 		play.Do("wait 30");
 		Player.speedNumber = speed;
-		Put("Prefabs/box1", 0, 0, Player.z + 0.5f);
+		Put("Prefabs/box1", 0, 0, Player.z + 0.8f);
 		Assert.Equal(dies, play.Do("wait 1").Contains("optionclick: play explosion"));
 		Assert.Equal(dies, Tagged("Player") == null);
 		if (!dies) Assert.Equal(0, Player.speedNumber);

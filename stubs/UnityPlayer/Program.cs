@@ -23,14 +23,15 @@ public static class Host
 	{
 		Engine.Reset();
 		hovered = null;
-		Vector3 tile = new Vector3(1, 0.2f, 1), box = new Vector3(0.4f, 1, 0.4f);
+		// Tiles are thin, so the player's front ray passes over them; boxes are unit cubes, so one stacks on another.
+		Vector3 tile = new Vector3(1, 0.2f, 1);
 		Prefab("Prefabs/basetile", tile);
 		Prefab("Prefabs/bosstile", tile);
 		Prefab("Prefabs/firetile", tile, "FireTile");
 		for (int i = 1; i <= 9; i++)
 		{
 			Prefab("Prefabs/tile" + i, tile);
-			Prefab("Prefabs/box" + i, box);
+			Prefab("Prefabs/box" + i, One);
 		}
 		Prefab("Bullet/Bullet", new Vector3(0.1f, 0.1f, 0.1f), "Rigidbody", "BulletScript").rigidbody.useGravity = false;
 		foreach (string blank in new[] { "Ring Explosion", "Destruction" })
