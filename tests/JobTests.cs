@@ -144,7 +144,7 @@ public class JobTests
 	{
 		Play play = Level(3);
 		play.Do("wait 30");
-		Player.speedNumber = 9;
+		Player.speedNumber = 4;
 		Put("Prefabs/box1", 0, 0, Player.z + 0.8f);
 		Assert.Contains("optionclick: play explosion", play.Do("wait 1"));
 		Assert.Null(Tagged("Player"));
@@ -181,6 +181,7 @@ public class JobTests
 		Assert.Contains("pause: \"\"", play.Do("hold n 1"));
 		Assert.Equal(1, Player.speedNumber);
 		Assert.Contains("scene 0", play.Do("hold escape 1", "hold y 1"));
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Theory]
