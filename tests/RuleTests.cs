@@ -42,6 +42,7 @@ public class RuleTests
 		Play play = Level(3);
 		play.Do("hold w 25");
 		int speed = Player.speedNumber;
+		Assert.True(speed > 0);
 		play.Do("hold escape 1", "hold w+s 20");
 		Assert.Equal(0, Player.speedNumber);
 		play.Do("wait 1", "hold escape 1");
