@@ -143,10 +143,7 @@ public class JobTests
 	public void CrashingAtSpeedExplodesAndReloads()
 	{
 		Play play = Level(3);
-		play.Do("wait 30");
-		Player.speedNumber = 4;
-		Put("Prefabs/box1", 0, 0, Player.z + 0.8f);
-		Assert.Contains("optionclick: play explosion", play.Do("wait 1"));
+		Assert.Contains("optionclick: play explosion", play.CrashAt(4));
 		Assert.Null(Tagged("Player"));
 		Assert.Equal(1, Count("Destruction(Clone)"));
 		Assert.DoesNotContain("scene 3", play.Do("wait 150"));

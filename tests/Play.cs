@@ -39,6 +39,15 @@ public class Play
 		return Do("hold w 20", "wait 200");
 	}
 
+	/// <summary>Sets the player's speed, puts a box just ahead of it and returns what the next frame printed.</summary>
+	public List<string> CrashAt(int speed)
+	{
+		Do("wait 30");
+		Player.speedNumber = speed;
+		Put("Prefabs/box1", 0, 0, Player.z + 0.8f);
+		return Do("wait 1");
+	}
+
 	public static GameObject Tagged(string tag) { return GameObject.FindWithTag(tag); }
 
 	public static PlayerScript Player { get { return (PlayerScript)Tagged("Player").GetComponent("PlayerScript"); } }

@@ -27,11 +27,7 @@ public class RuleTests
 	[Fact]
 	public void CrashAtSpeedThreeOnlyStops()
 	{
-		Play play = Level(3);
-		play.Do("wait 30");
-		Player.speedNumber = 3;
-		Put("Prefabs/box1", 0, 0, Player.z + 0.8f);
-		Assert.DoesNotContain("optionclick: play explosion", play.Do("wait 1"));
+		Assert.DoesNotContain("optionclick: play explosion", Level(3).CrashAt(3));
 		Assert.NotNull(Tagged("Player"));
 		Assert.Equal(0, Player.speedNumber);
 	}
