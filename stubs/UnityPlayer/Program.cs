@@ -75,7 +75,6 @@ public static class Host
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return true;
-		GameObject target = words.Length == 2 ? GameObject.FindWithTag(words[1]) : null;
 		switch (words[0])
 		{
 			case "quit":
@@ -92,6 +91,7 @@ public static class Host
 			case "hover":
 			case "leave":
 			case "click":
+				GameObject target = words.Length == 2 ? GameObject.FindWithTag(words[1]) : null;
 				if (target == null)
 				{
 					Engine.Log("nothing tagged " + (words.Length > 1 ? words[1] : "that"));
