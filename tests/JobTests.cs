@@ -188,8 +188,7 @@ public class JobTests
 	public void BattleStartsAfterTheCameraMove(int scene, string bossHealth, bool movesY, bool movesZ, double fireEvery)
 	{
 		Play play = Level(scene);
-		Player.z = 392.9f;
-		play.Do("hold w 20");
+		play.Do("set z 392.9", "hold w 20");
 		Assert.True(Player.moveLock);
 		Assert.Equal(0, Player.speedNumber);
 		float cameraY = Tagged("MainCamera").transform.position.y;

@@ -35,8 +35,7 @@ public class Play
 	/// <summary>Puts the player just short of z 393, drives past it and waits out the camera move.</summary>
 	public List<string> Battle()
 	{
-		Player.z = 392.9f;
-		return Do("hold w 20", "wait 200");
+		return Do("set z 392.9", "hold w 20", "wait 200");
 	}
 
 	/// <summary>Sets the player's speed, puts a box just ahead of it and returns what the next frame printed.</summary>

@@ -4,6 +4,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 public static class Host
@@ -82,6 +83,15 @@ public static class Host
 			case "show":
 				Engine.Log(Show());
 				return true;
+			case "set":
+				// The one piece of Unity's Inspector that is here: a public field of the scene's PlayerScript.
+				GameObject player = GameObject.Find("Player");
+				FieldInfo field = words.Length == 3 ? typeof(PlayerScript).GetField(words[1], BindingFlags.Public | BindingFlags.Instance) : null;
+				if (player == null || field == null)
+					Engine.Log(player == null ? "no player" : "PlayerScript has no public field " + (words.Length > 1 ? words[1] : "named"));
+				else
+					field.SetValue(player.GetComponent("PlayerScript"), Convert.ChangeType(words[2], field.FieldType, CultureInfo.InvariantCulture));
+				return true;
 			case "wait":
 			case "hold":
 				string[] keys = words[0] == "hold" ? words[1].Split('+') : new string[0];
@@ -117,7 +127,7 @@ public static class Host
 		}
 	}
 
-	/// <summary>The scene, the time, the player, the boss, the camera and the number of live objects.</summary>
+	/// <summary>The scene, the time, the player, the boss, the camera and its angles, and the number of live objects.</summary>
 	static string Show()
 	{
 		string shown = "scene " + Application.loadedLevel + " time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture);
@@ -133,7 +143,7 @@ public static class Host
 			int health = b is EasyBoss e ? e.health : b is NormalBoss n ? n.health : ((HardBoss)b).health;
 			shown += " boss " + boss.transform.position + " health " + health;
 		}
-		if (cam != null) shown += " camera " + cam.transform.position;
+		if (cam != null) shown += " camera " + cam.transform.position + " turned " + cam.transform.eulerAngles;
 		return shown + " objects " + Engine.Objects.Count;
 	}
 
