@@ -24,8 +24,8 @@ public class BulletScript : MonoBehaviour {
 		// throw and skip the hit.
 		try {
 			soundeffects = GameObject.FindWithTag ("optionclick");
-			bossHit = (AudioClip)Instantiate (Resources.Load ("Audio/Sound Effects/powerup"));
-			playerHit = (AudioClip)Instantiate (Resources.Load ("Audio/Sound Effects/hitfloor"));
+			bossHit = (AudioClip)Resources.Load ("Audio/Sound Effects/powerup");
+			playerHit = (AudioClip)Resources.Load ("Audio/Sound Effects/hitfloor");
 
 			// Trigger mode means OnTriggerEnter handles hits.
 			this.gameObject.collider.isTrigger = true;
@@ -95,7 +95,7 @@ public class BulletScript : MonoBehaviour {
 		
 		}
 
-		
+		Destroy (this.gameObject);
 	}
 
 	void OnCollisionEnter(){

@@ -218,7 +218,12 @@ public class JobTests
 		Player.health = 100;
 		play.Do("hold up 60");
 		Assert.InRange(Engine.Objects.Count(g => g.name == "Bullet(Clone)" && g.rigidbody.velocity.z > 0), 1, 4);
+		Vector3 boss = Tagged("boss").transform.position;
+		GameObject shot = Put("Bullet/Bullet", boss.x, boss.y, boss.z);
+		play.Do("wait 1");
+		Assert.True(shot == null);
 		Assert.Contains("optionclick: play powerup", play.Do("hold up 200"));
+		Assert.Same(Resources.Load("Audio/Sound Effects/powerup"), Tagged("optionclick").audio.clip);
 		Assert.InRange(BossHealth, 1, 9);
 		BossHealth = 1;
 		Assert.Contains("optionclick: play healthreduce", play.Do("hold up 150"));

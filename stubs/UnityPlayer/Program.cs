@@ -34,7 +34,8 @@ public static class Host
 			Prefab("Prefabs/tile" + i, tile);
 			Prefab("Prefabs/box" + i, One);
 		}
-		Prefab("Bullet/Bullet", new Vector3(0.1f, 0.1f, 0.1f), "Rigidbody", "BulletScript").rigidbody.useGravity = false;
+		// Bullets are small enough that a boss's shots, fired a frame or two apart, never touch one another.
+		Prefab("Bullet/Bullet", new Vector3(0.05f, 0.05f, 0.05f), "Rigidbody", "BulletScript").rigidbody.useGravity = false;
 		foreach (string blank in new[] { "Ring Explosion", "Destruction" })
 			Engine.Asset("Particles/Resources/" + blank, new GameObject(blank));
 		foreach (string song in new[] { "track1", "easySong", "normalSong", "hardSong", "battleSong" })
