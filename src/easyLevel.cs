@@ -101,20 +101,20 @@ public class easyLevel : MonoBehaviour {
 		for(int i = 105; i < 105 +(5*20); i++){
 				if( i == pos2[0, 0]){
 					// Skipping i leaves a hole across all five lanes. Each test uses its own row's
-					// length, and it only matches if i lands exactly on a start.
+					// length, and a gap that starts inside an earlier one still ends at its own end.
 					i += (pos2[0, 1]);
 				}
-				if( i == pos2[1, 0]){
-					i += (pos2[1, 1]);
+				if( i >= pos2[1, 0] && i < pos2[1, 0] + pos2[1, 1]){
+					i = pos2[1, 0] + pos2[1, 1];
 				}
-				if( i == pos2[2, 0]){
-					i += (pos2[2, 1]);
+				if( i >= pos2[2, 0] && i < pos2[2, 0] + pos2[2, 1]){
+					i = pos2[2, 0] + pos2[2, 1];
 				}
-				if( i == pos2[3, 0]){
-					i += (pos2[3, 1]);
+				if( i >= pos2[3, 0] && i < pos2[3, 0] + pos2[3, 1]){
+					i = pos2[3, 0] + pos2[3, 1];
 				}
-				if( i == pos2[4, 0]){
-					i += (pos2[4, 1]);
+				if( i >= pos2[4, 0] && i < pos2[4, 0] + pos2[4, 1]){
+					i = pos2[4, 0] + pos2[4, 1];
 				}
 		Tile = (GameObject)Instantiate(Resources.Load("Prefabs/tile2"));
 		Tile.transform.position = new Vector3(-2, 0, i);

@@ -140,8 +140,8 @@ public class hardLevel : MonoBehaviour
 		// zero.
 		int[,] holes = new int[7, 2];
 		for(int n = 0; n < 5; n++){
-			// Hole n starts in [107 + 20n, 124 + 20n], e.g. n = 2 gives 147..164, so the holes
-			// never overlap and each lies in its own 20-unit band.
+			// Hole n starts in [107 + 20n, 124 + 20n], e.g. n = 2 gives 147..164, so each starts
+			// in its own 20-unit band; a long hole near its band's end can run into the next.
 			holes[n, 0] = Random.Range(105 + (n*20) + 2, 125 + (n*20));
 			// Gap length is 3 to 6 rows, since the upper bound of the int Random.Range is
 			// exclusive.
@@ -154,17 +154,17 @@ public class hardLevel : MonoBehaviour
 			if(o == holes[0, 0]){
 				o = o + holes[0, 1];
 			}
-			if(o == holes[1, 0]){
-				o = o + holes[1, 1];
+			if(o >= holes[1, 0] && o < holes[1, 0] + holes[1, 1]){
+				o = holes[1, 0] + holes[1, 1];
 			}
-			if(o == holes[2, 0]){
-				o = o + holes[2, 1];
+			if(o >= holes[2, 0] && o < holes[2, 0] + holes[2, 1]){
+				o = holes[2, 0] + holes[2, 1];
 			}
-			if(o == holes[3, 0]){
-				o = o + holes[3, 1];
+			if(o >= holes[3, 0] && o < holes[3, 0] + holes[3, 1]){
+				o = holes[3, 0] + holes[3, 1];
 			}
-			if(o == holes[4, 0]){
-				o = o + holes[4, 1];
+			if(o >= holes[4, 0] && o < holes[4, 0] + holes[4, 1]){
+				o = holes[4, 0] + holes[4, 1];
 			}
 			Tile = (GameObject) Instantiate(Resources.Load("Prefabs/tile8"));
 			Tile.transform.position = new Vector3(-2, 0, o);

@@ -121,15 +121,14 @@ public class normalLevel : MonoBehaviour {
 			location[i, 1] = Random.Range (3, 7);
 		}
 
-		// Because z is only compared after each jump, a gap whose start is passed over by an
-		// earlier jump is not taken.
+		// A gap whose start is passed over by an earlier jump still ends where its own length says.
 		for (int z = 105; z < 225; z++) {
 
 			if(z == location[0,0]){z+=location[0,1];}
-			if(z == location[1,0]){z+=location[1,1];}
-			if(z == location[2,0]){z+=location[2,1];}
-			if(z == location[3,0]){z+=location[3,1];}
-			if(z == location[4,0]){z+=location[4,1];}
+			if(z >= location[1,0] && z < location[1,0]+location[1,1]){z=location[1,0]+location[1,1];}
+			if(z >= location[2,0] && z < location[2,0]+location[2,1]){z=location[2,0]+location[2,1];}
+			if(z >= location[3,0] && z < location[3,0]+location[3,1]){z=location[3,0]+location[3,1];}
+			if(z >= location[4,0] && z < location[4,0]+location[4,1]){z=location[4,0]+location[4,1];}
 
 			Tile = (GameObject)Instantiate(Resources.Load("Prefabs/tile5"));
 			Tile.transform.position = new Vector3(-2, 0, z);
