@@ -101,7 +101,7 @@ public class easyLevel : MonoBehaviour {
 		for(int i = 105; i < 105 +(5*20); i++){
 				if( i == pos2[0, 0]){
 					// Skipping i leaves a hole across all five lanes. Each test uses its own row's
-					// length, and a gap that starts inside an earlier one still ends at its own end.
+					// length, and a gap that starts inside an earlier one still ends at its start plus length.
 					i += (pos2[0, 1]);
 				}
 				if( i >= pos2[1, 0] && i < pos2[1, 0] + pos2[1, 1]){

@@ -34,7 +34,7 @@ public static class Host
 			Prefab("Prefabs/tile" + i, tile);
 			Prefab("Prefabs/box" + i, One);
 		}
-		// Bullets are small enough that a boss's shots, fired a frame or two apart, never touch one another.
+		// Bullets are small enough that a boss's shots, fired a few frames apart, never touch one another.
 		Prefab("Bullet/Bullet", new Vector3(0.05f, 0.05f, 0.05f), "Rigidbody", "BulletScript").rigidbody.useGravity = false;
 		foreach (string blank in new[] { "Ring Explosion", "Destruction" })
 			Engine.Asset("Particles/Resources/" + blank, new GameObject(blank));
