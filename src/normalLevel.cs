@@ -88,16 +88,16 @@ public class normalLevel : MonoBehaviour {
 
 		for (int zVal = 7; zVal < 95; zVal += 5) {
 			float xVal = Random.Range(-1.45f, 1.45f);
-			float scaredVal = Random.Range(0.0f, 1.0f);
+			float jitterVal = Random.Range(0.0f, 1.0f);
 
 			Tile = (GameObject)Instantiate(Resources.Load("Prefabs/tile3"));
-			Tile.transform.position = new Vector3(xVal, 0, zVal + scaredVal);
+			Tile.transform.position = new Vector3(xVal, 0, zVal + jitterVal);
 			
 			Tile = (GameObject)Instantiate(Resources.Load("Prefabs/tile3"));
-			Tile.transform.position = new Vector3(xVal, 0, zVal + 1 + scaredVal);
+			Tile.transform.position = new Vector3(xVal, 0, zVal + 1 + jitterVal);
 			
 			Tile = (GameObject)Instantiate(Resources.Load("Prefabs/tile3"));
-			Tile.transform.position = new Vector3(xVal, 0, zVal + 2 + scaredVal);
+			Tile.transform.position = new Vector3(xVal, 0, zVal + 2 + jitterVal);
 		}
 
 		//////////////TILE 5///////////////
@@ -212,24 +212,24 @@ public class normalLevel : MonoBehaviour {
 
 		for (int zVal = 296; zVal < 389; zVal += 5) {
 			float xVal = Random.Range(-1.4f, 1.4f);
-			float scaredVal = Random.Range(0.0f, 1.0f);
+			float jitterVal = Random.Range(0.0f, 1.0f);
 			
 			Tile = (GameObject)Instantiate(Resources.Load("Prefabs/tile6"));
-			Tile.transform.position = new Vector3(xVal, 0, zVal + scaredVal);
+			Tile.transform.position = new Vector3(xVal, 0, zVal + jitterVal);
 			
 			Tile = (GameObject)Instantiate(Resources.Load("Prefabs/tile6"));
-			Tile.transform.position = new Vector3(xVal, 0, zVal + 1 + scaredVal);
+			Tile.transform.position = new Vector3(xVal, 0, zVal + 1 + jitterVal);
 			
 			Tile = (GameObject)Instantiate(Resources.Load("Prefabs/tile6"));
-			Tile.transform.position = new Vector3(xVal, 0, zVal + 2 + scaredVal);
+			Tile.transform.position = new Vector3(xVal, 0, zVal + 2 + jitterVal);
 		}
 
 		//////////////BOSS TILE///////////////
 
-		for (int y = (int)EndPosition.z - 10; y < (int)EndPosition.z; y++) {
+		for (int z = (int)EndPosition.z - 10; z < (int)EndPosition.z; z++) {
 			for(int x = -3; x <= 3; x++){
 				Tile = (GameObject)Instantiate(Resources.Load("Prefabs/bosstile"));
-				Tile.transform.position = new Vector3(x, 0, y);
+				Tile.transform.position = new Vector3(x, 0, z);
 			}
 		}
 		
