@@ -91,30 +91,30 @@ public class easyLevel : MonoBehaviour {
 			}
 		}
 		
-		  int[,] pos2 = new int[5,2];
+		  int[,] holes = new int[5,2];
 		for( int i = 0; i < 5; i++){
 			// Each section is 20 long; the gap start is kept at least 2 into its section, and the
 			// gap is 3 to 5 long.
-			pos2[i, 0] = Random.Range(105 +(i * 20) + 2, 105 + ((i+1) * 20)); 
-			pos2[i, 1] = Random.Range(3, 6);	
+			holes[i, 0] = Random.Range(105 +(i * 20) + 2, 105 + ((i+1) * 20)); 
+			holes[i, 1] = Random.Range(3, 6);	
 		}
 		for(int i = 105; i < 105 +(5*20); i++){
-				if( i == pos2[0, 0]){
+				if( i == holes[0, 0]){
 					// Skipping i leaves a hole across all five lanes. Each test uses its own row's
 					// length, and a gap that starts inside an earlier one still ends at its start plus length.
-					i += (pos2[0, 1]);
+					i += (holes[0, 1]);
 				}
-				if( i >= pos2[1, 0] && i < pos2[1, 0] + pos2[1, 1]){
-					i = pos2[1, 0] + pos2[1, 1];
+				if( i >= holes[1, 0] && i < holes[1, 0] + holes[1, 1]){
+					i = holes[1, 0] + holes[1, 1];
 				}
-				if( i >= pos2[2, 0] && i < pos2[2, 0] + pos2[2, 1]){
-					i = pos2[2, 0] + pos2[2, 1];
+				if( i >= holes[2, 0] && i < holes[2, 0] + holes[2, 1]){
+					i = holes[2, 0] + holes[2, 1];
 				}
-				if( i >= pos2[3, 0] && i < pos2[3, 0] + pos2[3, 1]){
-					i = pos2[3, 0] + pos2[3, 1];
+				if( i >= holes[3, 0] && i < holes[3, 0] + holes[3, 1]){
+					i = holes[3, 0] + holes[3, 1];
 				}
-				if( i >= pos2[4, 0] && i < pos2[4, 0] + pos2[4, 1]){
-					i = pos2[4, 0] + pos2[4, 1];
+				if( i >= holes[4, 0] && i < holes[4, 0] + holes[4, 1]){
+					i = holes[4, 0] + holes[4, 1];
 				}
 		Tile = (GameObject)Instantiate(Resources.Load("Prefabs/tile2"));
 		Tile.transform.position = new Vector3(-2, 0, i);
