@@ -14,7 +14,7 @@ public class EasyBoss : MonoBehaviour
 	AudioClip detonation;
 	GameObject boss;
 	GameObject explosion;
-	easyLevel e1;
+	easyLevel levelScript;
 	GameObject level;
 	bool direction;
 	float x2, y2, z2, bossX, bossY, bossZ, now, shootTime;
@@ -32,7 +32,7 @@ public class EasyBoss : MonoBehaviour
 		
 		//sound stuffs
 		level = GameObject.FindWithTag("scene");
-		e1 = level.GetComponent("easyLevel") as easyLevel;
+		levelScript = level.GetComponent("easyLevel") as easyLevel;
 		player = GameObject.FindWithTag("Player");
 		pScript = player.GetComponent("PlayerScript") as PlayerScript;
 		boss = GameObject.FindGameObjectWithTag("boss");
@@ -69,7 +69,7 @@ public class EasyBoss : MonoBehaviour
 			Destroy (this.gameObject);
 			// Starts the level's countdown back to the menu; the level reads this flag every
 			// frame.
-			e1.theEnd = true;
+			levelScript.theEnd = true;
 			
 		}
 		if(pScript.battleMode && Time.timeScale != 0){

@@ -14,7 +14,7 @@ public class HardBoss : MonoBehaviour
 	AudioClip detonation;
 	GameObject boss;
 	GameObject explosion;
-	hardLevel e1;
+	hardLevel levelScript;
 	GameObject level;
 	bool direction, direction2, direction3;
 	float x2, y2, z2, bossX, bossY, bossZ, now, shootTime;
@@ -34,7 +34,7 @@ public class HardBoss : MonoBehaviour
 		
 		//sound stuffs
 	level = GameObject.FindWithTag("scene");
-	e1 = level.GetComponent("hardLevel") as hardLevel;
+	levelScript = level.GetComponent("hardLevel") as hardLevel;
 	player = GameObject.FindWithTag("Player");
 	pScript = player.GetComponent("PlayerScript") as PlayerScript;
 	boss = GameObject.FindGameObjectWithTag("boss");
@@ -70,7 +70,7 @@ public class HardBoss : MonoBehaviour
 			Destroy (this.gameObject);
 			// Starts the level's countdown back to the menu; the level reads this flag every
 			// frame.
-			e1.theEnd = true;
+			levelScript.theEnd = true;
 		}
 		if(pScript.battleMode && Time.timeScale != 0){
 			x2 = this.gameObject.transform.position.x;

@@ -14,7 +14,7 @@ public class NormalBoss : MonoBehaviour
 	AudioClip detonation;
 	GameObject boss;
 	GameObject explosion;
-	normalLevel e1;
+	normalLevel levelScript;
 	GameObject level;
 	bool direction, direction2;
 	float x2, y2, z2, bossX, bossY, bossZ, now, shootTime;
@@ -33,7 +33,7 @@ public class NormalBoss : MonoBehaviour
 		
 		//sound stuffs
 		level = GameObject.FindWithTag("scene");
-		e1 = level.GetComponent("normalLevel") as normalLevel;
+		levelScript = level.GetComponent("normalLevel") as normalLevel;
 		player = GameObject.FindWithTag("Player");
 		pScript = player.GetComponent("PlayerScript") as PlayerScript;
 		boss = GameObject.FindGameObjectWithTag("boss");
@@ -70,7 +70,7 @@ public class NormalBoss : MonoBehaviour
 			Destroy (this.gameObject);
 			// Starts the level's countdown back to the menu; the level reads this flag every
 			// frame.
-			e1.theEnd = true;
+			levelScript.theEnd = true;
 			
 		}
 		if(pScript.battleMode && Time.timeScale != 0){
