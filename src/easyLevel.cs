@@ -101,7 +101,8 @@ public class easyLevel : MonoBehaviour {
 		for(int i = 105; i < 105 +(5*20); i++){
 				if( i == holes[0, 0]){
 					// Skipping i leaves a hole across all five lanes. Each test uses its own row's
-					// length, and a gap that starts inside an earlier one still ends at its start plus length.
+					// length, and a gap that starts inside an earlier one still ends at its start
+					// plus length.
 					i += (holes[0, 1]);
 				}
 				if( i >= holes[1, 0] && i < holes[1, 0] + holes[1, 1]){
